@@ -1,3 +1,4 @@
+using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Options;
@@ -22,5 +23,27 @@ namespace SMEVService
         /// </summary>
         private readonly CancellationTokenSource _stoppingCts =
                                                        new CancellationTokenSource();
+        public AppService(ILogger<AppService> logger, IOptionsMonitor<Configuration> smevConfig)
+        {
+            _logger = logger;
+            _smevConfig = smevConfig;
+        }
+        public Task StartAsync(CancellationToken cancellationToken)
+        {
+            _logger.LogInformation("Starting SMEV server");
+            _executingTask = starter.Start(_smevConfig.CurrentValue, _stoppingCts.Token);
+            return Task.CompletedTask;
+        }
+        public Task StopAsync(CancellationToken cancellationToken)
+        {
+            _stoppingCts.Cancel();
+            return Task.WhenAny(_executingTask, Task.Delay(-1, cancellationToken));
+        }
+        public void Dispose() => _stoppingCts.Cancel();
+        static void Main()
+        {
+            Host.CreateDefaultBuilder().ConfigureServices(services => services.AddHostedService<AppService>()
+                .AddSingleton<IHostLifetime, SmevServiceLifetime>()).Build().Run();
+        }
     }
 }
