@@ -37,7 +37,7 @@ namespace SMEVService
         public Task StopAsync(CancellationToken cancellationToken)
         {
             _stoppingCts.Cancel();
-            return Task.WhenAny(_executingTask, Task.Delay(-1, cancellationToken));
+            return Task.WhenAny(_executingTask, Task.Delay(Timeout.Infinite, cancellationToken));
         }
         public void Dispose() => _stoppingCts.Cancel();
         static void Main()
